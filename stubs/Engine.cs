@@ -215,7 +215,7 @@ namespace UnityEngine
 			System.Console.Error.WriteLine(message);
 		}
 
-		public static void LogError(object message)
+		internal static void LogError(object message)
 		{
 			System.Console.Error.WriteLine("Error: " + message);
 		}

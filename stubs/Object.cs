@@ -46,8 +46,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return (Transform)components[0]; } }
 
-		public bool activeSelf { get { return active; } }
-
 		public bool activeInHierarchy
 		{
 			get { return active && (transform.parent != null ? transform.parent.gameObject.activeInHierarchy : EngineHost.roots.Contains(this)); }
