@@ -48,6 +48,7 @@ public class FadeOut : MonoBehaviour {
 	{
 		alive = true;
 		fading = false;
+		elapsedTime = 0;
 		ourSprite.color = Color.white;
 	}
 }

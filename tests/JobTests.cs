@@ -82,6 +82,7 @@ public class JobTests
 	{
 		Play.New();
 		PlayerPrefs.SetFloat(SaveData.LifeTimeGold, 99);
+		PlayerPrefs.SetInt(SaveData.PickAxeUpgrades, 399);
 		Play.Do("click SupervisorTab");
 		Assert.Null(Play.Find("SupervisorWindow"));
 		Assert.Equal(Color.black, Play.Sprite("SupervisorTab"));
@@ -90,6 +91,10 @@ public class JobTests
 		Play.Do("click Pickaxe", "wait 0.1");
 		Assert.Equal(Color.white, Play.Sprite("SupervisorTab"));
 		Assert.Null(Play.Find("SupervisorLock"));
+		Assert.Equal(Color.white, Play.Sprite("UnlockedNotification"));
+		// A second unlock while the notification shows holds it fully visible again.
+		Play.Do("wait 0.8", "click Pickaxe", "wait 0.5");
+		Assert.Null(Play.Find("DredgeLock"));
 		Assert.Equal(Color.white, Play.Sprite("UnlockedNotification"));
 		Play.Do("wait 3");
 		Assert.True(Play.Sprite("UnlockedNotification").a <= 0);
