@@ -41,6 +41,7 @@ public class MainStoreHandling : MonoBehaviour {
         //Processing button clicks, seperating out scrolling
         if (Input.GetMouseButtonDown (0)) {
             if (!clicked) {
+                selectedBox = null;
                 foreach (Collider2D button in ourButtons) {
                     // A press starts tracking only on a child tagged "Button", but clicked is
                     // still set so later presses are ignored until release.
