@@ -32,11 +32,12 @@ public class PurchaseWindow : MonoBehaviour {
         {
             case PurchaseType.PickaxeUpgrade:
                 // With none owned, the loop is skipped and the cost stays at startingCost. With
-                // startingCost 100, 1.15 and 3 owned, the cost goes 115, 132.25, 152.0875, then
-                // 152.
+                // startingCost 100, 1.15 and 3 owned, the cost goes 115, 132, then 151: each step
+                // truncates, as Buy does, so a reload keeps the price of the session.
                 for (int i = 0; i < PlayerPrefs.GetInt(SaveData.PickAxeUpgrades, 0); i++)
                 {
                     currentCost *= percentIncrease;
+                    currentCost = (int)currentCost;
                 }
                 // This truncates rather than rounds, matching the int that Buy passes to
                 // MakePurchase.
@@ -47,6 +48,7 @@ public class PurchaseWindow : MonoBehaviour {
                 for (int i = 0; i < PlayerPrefs.GetInt(SaveData.CurrentMiners, 0); i++)
                 {
                     currentCost *= percentIncrease;
+                    currentCost = (int)currentCost;
                 }
                 currentCost = (int)currentCost;
                 UpdateCostColor();
@@ -55,6 +57,7 @@ public class PurchaseWindow : MonoBehaviour {
                 for (int i = 0; i < PlayerPrefs.GetInt(SaveData.CurrentDredges, 0); i++)
                 {
                     currentCost *= percentIncrease;
+                    currentCost = (int)currentCost;
                 }
                 currentCost = (int)currentCost;
                 UpdateCostColor();
@@ -63,6 +66,7 @@ public class PurchaseWindow : MonoBehaviour {
                 for (int i = 0; i < PlayerPrefs.GetInt(SaveData.CurrentSifters, 0); i++)
                 {
                     currentCost *= percentIncrease;
+                    currentCost = (int)currentCost;
                 }
                 currentCost = (int)currentCost;
                 UpdateCostColor();
@@ -71,6 +75,7 @@ public class PurchaseWindow : MonoBehaviour {
                 for (int i = 0; i < PlayerPrefs.GetInt(SaveData.CurrentLasers, 0); i++)
                 {
                     currentCost *= percentIncrease;
+                    currentCost = (int)currentCost;
                 }
                 currentCost = (int)currentCost;
                 UpdateCostColor();
@@ -79,6 +84,7 @@ public class PurchaseWindow : MonoBehaviour {
                 for (int i = 0; i < PlayerPrefs.GetInt(SaveData.CurrentRobots, 0); i++)
                 {
                     currentCost *= percentIncrease;
+                    currentCost = (int)currentCost;
                 }
                 currentCost = (int)currentCost;
                 UpdateCostColor();
@@ -87,6 +93,7 @@ public class PurchaseWindow : MonoBehaviour {
                 for (int i = 0; i < PlayerPrefs.GetInt(SaveData.CurrentSupervisors, 0); i++)
                 {
                     currentCost *= percentIncrease;
+                    currentCost = (int)currentCost;
                 }
                 currentCost = (int)currentCost;
                 UpdateCostColor();
@@ -95,6 +102,7 @@ public class PurchaseWindow : MonoBehaviour {
                 for (int i = 0; i < PlayerPrefs.GetInt(SaveData.CurrentMutantMiners, 0); i++)
                 {
                     currentCost *= percentIncrease;
+                    currentCost = (int)currentCost;
                 }
                 currentCost = (int)currentCost;
                 UpdateCostColor();
@@ -103,6 +111,7 @@ public class PurchaseWindow : MonoBehaviour {
                 for (int i = 0; i < PlayerPrefs.GetInt(SaveData.CurrentAliens, 0); i++)
                 {
                     currentCost *= percentIncrease;
+                    currentCost = (int)currentCost;
                 }
                 currentCost = (int)currentCost;
                 UpdateCostColor();
@@ -111,6 +120,7 @@ public class PurchaseWindow : MonoBehaviour {
                 for (int i = 0; i < PlayerPrefs.GetInt(SaveData.CurrentProfDex, 0); i++)
                 {
                     currentCost *= percentIncrease;
+                    currentCost = (int)currentCost;
                 }
                 currentCost = (int)currentCost;
                 UpdateCostColor();

@@ -106,13 +106,15 @@ public class JobTests
 		Play.New();
 		PlayerPrefs.SetFloat(SaveData.CurrentGold, 100);
 		PlayerPrefs.SetFloat(SaveData.LifeTimeGold, 99);
-		Play.Do("click Pickaxe", "click MinerTab", "click MinerBuy", "click MinerTab");
+		Play.Do("click Pickaxe", "click MinerTab", "click MinerBuy", "click MinerBuy", "click MinerBuy", "wait 0.1");
+		Assert.Equal("COST: 21", Play.Label("MinerCost").text);
+		Play.Do("click MinerTab");
 		Play.Restart();
 		Play.Do("click MinerTab", "wait 0.1");
-		Assert.Equal("Gold: 86", Play.Label("GoldLabel").text);
-		Assert.Equal("Gold Per Second: 0.2", Play.Label("GpsLabel").text);
-		Assert.Equal("COST: 17", Play.Label("MinerCost").text);
-		Assert.EndsWith("1 miner.", Play.Label("MinerInfo").text);
+		Assert.Equal("Gold: 50", Play.Label("GoldLabel").text);
+		Assert.Equal("Gold Per Second: 0.6", Play.Label("GpsLabel").text);
+		Assert.Equal("COST: 21", Play.Label("MinerCost").text);
+		Assert.EndsWith("3 miners.", Play.Label("MinerInfo").text);
 		Assert.Equal(Color.white, Play.Sprite("SupervisorTab"));
 		Assert.Equal(0f, Play.Sprite("UnlockedNotification").a);
 	}

@@ -51,7 +51,7 @@ public class StoreRules
 		PlayerPrefs.SetInt(SaveData.CurrentSupervisors, 3);
 		PlayerPrefs.SetFloat(SaveData.LifeTimeGold, 100);
 		Play.Do("click SupervisorTab", "wait 0.1");
-		Assert.Equal("COST: 152", Play.Label("SupervisorCost").text);
+		Assert.Equal("COST: 151", Play.Label("SupervisorCost").text);
 	}
 
 	[Fact]
