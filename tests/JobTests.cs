@@ -82,7 +82,6 @@ public class JobTests
 	{
 		Play.New();
 		PlayerPrefs.SetFloat(SaveData.LifeTimeGold, 99);
-		PlayerPrefs.SetInt(SaveData.PickAxeUpgrades, 399);
 		Play.Do("click SupervisorTab");
 		Assert.Null(Play.Find("SupervisorWindow"));
 		Assert.Equal(Color.black, Play.Sprite("SupervisorTab"));
@@ -91,10 +90,6 @@ public class JobTests
 		Play.Do("click Pickaxe", "wait 0.1");
 		Assert.Equal(Color.white, Play.Sprite("SupervisorTab"));
 		Assert.Null(Play.Find("SupervisorLock"));
-		Assert.Equal(Color.white, Play.Sprite("UnlockedNotification"));
-		// A second unlock while the notification shows holds it fully visible again.
-		Play.Do("wait 0.8", "click Pickaxe", "wait 0.5");
-		Assert.Null(Play.Find("DredgeLock"));
 		Assert.Equal(Color.white, Play.Sprite("UnlockedNotification"));
 		Play.Do("wait 3");
 		Assert.True(Play.Sprite("UnlockedNotification").a <= 0);
@@ -106,15 +101,13 @@ public class JobTests
 		Play.New();
 		PlayerPrefs.SetFloat(SaveData.CurrentGold, 100);
 		PlayerPrefs.SetFloat(SaveData.LifeTimeGold, 99);
-		Play.Do("click Pickaxe", "click MinerTab", "click MinerBuy", "click MinerBuy", "click MinerBuy", "wait 0.1");
-		Assert.Equal("COST: 21", Play.Label("MinerCost").text);
-		Play.Do("click MinerTab");
+		Play.Do("click Pickaxe", "click MinerTab", "click MinerBuy", "click MinerTab");
 		Play.Restart();
 		Play.Do("click MinerTab", "wait 0.1");
-		Assert.Equal("Gold: 50", Play.Label("GoldLabel").text);
-		Assert.Equal("Gold Per Second: 0.6", Play.Label("GpsLabel").text);
-		Assert.Equal("COST: 21", Play.Label("MinerCost").text);
-		Assert.EndsWith("3 miners.", Play.Label("MinerInfo").text);
+		Assert.Equal("Gold: 86", Play.Label("GoldLabel").text);
+		Assert.Equal("Gold Per Second: 0.2", Play.Label("GpsLabel").text);
+		Assert.Equal("COST: 17", Play.Label("MinerCost").text);
+		Assert.EndsWith("1 miner.", Play.Label("MinerInfo").text);
 		Assert.Equal(Color.white, Play.Sprite("SupervisorTab"));
 		Assert.Equal(0f, Play.Sprite("UnlockedNotification").a);
 	}

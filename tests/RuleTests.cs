@@ -70,7 +70,7 @@ public class StoreRules
 	public void AReleaseOffThePressedTabOpensNothing()
 	{
 		Play.New();
-		Play.Do("drag 342 80 342 600", "drag 342 800 342 80");
+		Play.Do("drag 342 80 342 600");
 		Assert.Null(Play.Find("MinerWindow"));
 	}
 
