@@ -22,16 +22,16 @@ public class MainStoreHandling : MonoBehaviour {
         scrollSpeed = 6.84f / Screen.width;
 
         //Setting our max scroll distance
-        float justCantSomeform = 0f;
+        float rightmostButtonX = 0f;
         for (int i=0; i< ourButtons.Length; i++) {
             ourButtonStartPositions [i] = ourButtons [i].transform.position;
-            if (ourButtons [i].transform.position.x > justCantSomeform) {
-                justCantSomeform = ourButtons [i].transform.position.x;
+            if (ourButtons [i].transform.position.x > rightmostButtonX) {
+                rightmostButtonX = ourButtons [i].transform.position.x;
             }
         }
         // Negative limit that lets the rightmost button slide left to 90% of the screen width;
         // rightmost x 12 with that edge at 4 gives -8.
-        maxScrollDistance = -(justCantSomeform - Camera.main.ScreenToWorldPoint (new Vector3 (Screen.width * 0.90f,0,0)).x);
+        maxScrollDistance = -(rightmostButtonX - Camera.main.ScreenToWorldPoint (new Vector3 (Screen.width * 0.90f,0,0)).x);
         Debug.Log ("Max Scroll Distance: " + maxScrollDistance);
     }
 	
