@@ -79,9 +79,9 @@ public class Gold : MonoBehaviour {
 		float earnedGold = 1 * (pickaxeUpgrades + 1) * TotalPercentIncrease();
 		currentGold += earnedGold;
 		lifetimeGold += earnedGold;
-		GameObject iGravity = (GameObject)Instantiate (pickaxeMinedText, transform.position, transform.rotation);
+		GameObject minedText = (GameObject)Instantiate (pickaxeMinedText, transform.position, transform.rotation);
 		// The floating label truncates, so 3.9 shows as +3.
-		iGravity.GetComponent<GoldMinedHUD>().goldMined = (int)earnedGold;
+		minedText.GetComponent<GoldMinedHUD>().goldMined = (int)earnedGold;
 		UpdateGoldDisplay();
 		lifetimeClicks += 1;
 	}
@@ -115,13 +115,13 @@ public class Gold : MonoBehaviour {
 	/// </summary>
 	public bool MakePurchase(int purchaseAmount)
 	{
-		bool istrue = false;
+		bool purchased = false;
 		if(purchaseAmount <= currentGold)
 		{
-			istrue = true;
+			purchased = true;
 			currentGold -= purchaseAmount;
 		}
-		return istrue;
+		return purchased;
 	}
 
 	public void AddMiner()
