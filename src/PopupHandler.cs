@@ -17,7 +17,7 @@ public class PopupHandler : MonoBehaviour {
 	void Start () {
 
         // Any positive stored value counts as seen; only a close or link tap writes it.
-        beenSeen = (PlayerPrefs.GetInt("PopupBeenSeen", 0) > 0) ? true : false;
+        beenSeen = PlayerPrefs.GetInt("PopupBeenSeen", 0) > 0;
 
 
         if (!beenSeen)
